@@ -1,0 +1,312 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Planet upgrade shop: static prices and levels shared across scenes and saved; Update locks or
+/// unlocks each buy button by the current score.
+/// </summary>
+public class PlanetMenu : MonoBehaviour
+{
+    public static int NG = 1000;
+
+    public static int AM = 1000;
+
+    public static int AG = 1500;
+
+    public static int AP = 1300;
+
+    public static int DX2 = 5000;
+
+    public static int CV = 1000;
+
+    public static int APint = 500;
+
+    public static float APvalue;
+
+    public static int LVLNG;
+
+    public static int LVLAM;
+
+    public static int LVLAG;
+
+    public static int LVLAP;
+
+    public static int LVLDX2;
+
+    public static int LVLCV;
+
+    public Text TLVLNG;
+
+    public Text TLVLAM;
+
+    public Text TLVLAG;
+
+    public Text TLVLAP;
+
+    public Text TLVLDX2;
+
+    public Text TLVLCV;
+
+    public Text TScoreNG;
+
+    public Text TScoreAM;
+
+    public Text TScoreAG;
+
+    public Text TScoreAP;
+
+    public Text TScoreDX2;
+
+    public Text TScoreCV;
+
+    public GameObject LockNG;
+
+    public GameObject LockAM;
+
+    public GameObject LockAG;
+
+    public GameObject LockAP;
+
+    public GameObject LockDX2;
+
+    public GameObject LockCV;
+
+    public GameObject OpenNG;
+
+    public GameObject OpenAM;
+
+    public GameObject OpenAG;
+
+    public GameObject OpenAP;
+
+    public GameObject OpenDX2;
+
+    public GameObject OpenCV;
+
+    public GameObject AGmax;
+
+    public GameObject TAGmax;
+
+    /// <summary>
+    /// Lowercase name, so Unity never calls it; the static initial values apply instead, and DX2 is
+    /// not reset here.
+    /// </summary>
+    private void start()
+    {
+        NG = 1000;
+        AM = 1000;
+        AG = 1500;
+        AP = 1300;
+        CV = 1000;
+        APvalue = 1f;
+        LVLNG = 1;
+        LVLAM = 1;
+        LVLAG = 1;
+        LVLAP = 1;
+        LVLDX2 = 1;
+        LVLCV = 1;
+        TScoreNG.text = string.Empty + NG;
+        TScoreAM.text = string.Empty + AM;
+        TScoreAG.text = string.Empty + AG;
+        TScoreAP.text = string.Empty + AP;
+        TScoreDX2.text = string.Empty + DX2;
+        TScoreCV.text = string.Empty + CV;
+        TLVLNG.text = string.Empty + LVLNG;
+        TLVLAM.text = string.Empty + LVLAM;
+        TLVLAG.text = string.Empty + LVLAG;
+        TLVLAP.text = string.Empty + LVLAP;
+        TLVLDX2.text = string.Empty + LVLDX2;
+        TLVLCV.text = string.Empty + LVLCV;
+    }
+
+    private void Update()
+    {
+        int nG = NG;
+        NG = nG;
+        int aM = AM;
+        AM = aM;
+        int aG = AG;
+        AG = aG;
+        int aP = AP;
+        AP = aP;
+        int dX = DX2;
+        DX2 = dX;
+        int cV = CV;
+        CV = cV;
+        TScoreNG.text = string.Empty + NG;
+        TScoreAM.text = string.Empty + AM;
+        TScoreAG.text = string.Empty + AG;
+        TScoreAP.text = string.Empty + AP;
+        TScoreDX2.text = string.Empty + DX2;
+        TScoreCV.text = string.Empty + CV;
+        int lVLNG = LVLNG;
+        LVLNG = lVLNG;
+        int lVLAM = LVLAM;
+        LVLAM = lVLAM;
+        int lVLAG = LVLAG;
+        LVLAG = lVLAG;
+        int lVLAP = LVLAP;
+        LVLAP = lVLAP;
+        int lVLDX = LVLDX2;
+        LVLDX2 = lVLDX;
+        int lVLCV = LVLCV;
+        LVLCV = lVLCV;
+        TLVLNG.text = string.Empty + LVLNG;
+        TLVLAM.text = string.Empty + LVLAM;
+        TLVLAG.text = string.Empty + LVLAG;
+        TLVLAP.text = string.Empty + LVLAP;
+        TLVLDX2.text = string.Empty + LVLDX2;
+        TLVLCV.text = string.Empty + LVLCV;
+        // Second pass below uses <=, so at a score exactly equal to a price the button ends up
+        // locked.
+        if (CameraMove.count >= NG)
+        {
+            LockNG.SetActive(false);
+            OpenNG.SetActive(true);
+        }
+        if (CameraMove.count >= AM)
+        {
+            LockAM.SetActive(false);
+            OpenAM.SetActive(true);
+        }
+        if (CameraMove.count >= AG)
+        {
+            LockAG.SetActive(false);
+            OpenAG.SetActive(true);
+        }
+        if (CameraMove.count >= AP)
+        {
+            LockAP.SetActive(false);
+            OpenAP.SetActive(true);
+        }
+        if (CameraMove.count >= DX2)
+        {
+            LockDX2.SetActive(false);
+            OpenDX2.SetActive(true);
+        }
+        if (CameraMove.count >= CV)
+        {
+            LockCV.SetActive(false);
+            OpenCV.SetActive(true);
+        }
+
+        // Runs after the unlock checks and wins when count equals the price.
+        if (CameraMove.count <= NG)
+        {
+            LockNG.SetActive(true);
+            OpenNG.SetActive(false);
+        }
+        if (CameraMove.count <= AM)
+        {
+            LockAM.SetActive(true);
+            OpenAM.SetActive(false);
+        }
+        if (CameraMove.count <= AG)
+        {
+            LockAG.SetActive(true);
+            OpenAG.SetActive(false);
+        }
+        if (CameraMove.count <= AP)
+        {
+            LockAP.SetActive(true);
+            OpenAP.SetActive(false);
+        }
+        if (CameraMove.count <= DX2)
+        {
+            LockDX2.SetActive(true);
+            OpenDX2.SetActive(false);
+        }
+        if (CameraMove.count <= CV)
+        {
+            LockCV.SetActive(true);
+            OpenCV.SetActive(false);
+        }
+    }
+
+    private void NGbuy()
+    {
+        // No balance check here; the lock overlay is what keeps a player from buying below the
+        // price.
+        CameraMove.count -= NG;
+        TScoreNG.text = string.Empty + NG;
+        Boss.DMG++;
+        LVLNG++;
+        TLVLNG.text = string.Empty + LVLNG;
+        // Price climbs by 2000 per level: 1000, 3000, 5000.
+        NG += 2000;
+    }
+
+    private void AMbuy()
+    {
+        CameraMove.count -= AM;
+        TScoreAM.text = string.Empty + AM;
+        // Lowers the autopilot payout by 50 per purchase; APint is signed and can go negative.
+        APint-=50;
+        LVLAM++;
+        TLVLAM.text = string.Empty + LVLAM;
+        AM += 2000;
+    }
+
+    private void AGbuy()
+    {
+        CameraMove.count -= AG;
+        TScoreAG.text = string.Empty + AG;
+        // InvokeRepeating takes a method name on this component, so the dotted name is looked up
+        // on PlanetMenu itself.
+        InvokeRepeating("Boss.Damage", 0f, APvalue);
+        LVLAG++;
+        TLVLAG.text = string.Empty + LVLAG;
+        AG += 2000;
+        // After the first purchase the level is 2, so this upgrade is bought only once and its
+        // buttons are removed.
+        if (LVLAG >= 2)
+        {
+            // Destroyed objects stay referenced by Update's SetActive calls.
+            Destroy(OpenAG);
+            Destroy(LockAG);
+            AGmax.SetActive(true);
+            TAGmax.SetActive(true);
+        }
+    }
+
+    private void APbuy()
+    {
+        CameraMove.count -= AP;
+        TScoreAP.text = string.Empty + AP;
+        APint+=20;
+        LVLAP++;
+        TLVLAP.text = string.Empty + LVLAP;
+        AP += 2000;
+    }
+
+    private void DX2buy()
+    {
+        CameraMove.count -= DX2;
+        TScoreDX2.text = string.Empty + DX2;
+        Boss.DMG *= 2;
+        LVLDX2++;
+        TLVLDX2.text = string.Empty + LVLDX2;
+        // Triples each time: 5000, 15000, 45000.
+        DX2 *= 3;
+    }
+
+    private void CVbuy()
+    {
+        CameraMove.count -= CV;
+        TScoreCV.text = string.Empty + CV;
+        // Lowers the per-tick drain by 50 each purchase, so it can go negative and add to the
+        // score.
+        Boss.MynusScore-=50;
+        LVLCV++;
+        TLVLCV.text = string.Empty + LVLCV;
+        CV += 1000;
+    }
+
+   /// <summary>
+   /// Adds APint to the score; not invoked anywhere in the shown code.
+   /// </summary>
+   void Autopilot()
+    {
+        CameraMove.count += APint;
+    }
+}
