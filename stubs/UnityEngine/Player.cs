@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public static class Player
     {
-        public class Invoke
+        internal class Invoke
         {
             public MonoBehaviour target;
             public string method;
@@ -167,11 +167,6 @@ namespace UnityEngine.SceneManagement
         /// </summary>
         public static void LoadScene(string name)
         {
-            if (!scenes.ContainsKey(name))
-            {
-                Debug.Log("Scene '" + name + "' couldn't be loaded because it has not been added to the build.");
-                return;
-            }
             next = name;
         }
 
