@@ -156,9 +156,9 @@ public static class Game
         var lvl = Script<Lvl>(new GameObject("Lvl"));
         Script<test>(new GameObject("test"));
         var planetObject = new GameObject("PlanetM");
-        var planet = Script<PlanetMenu>(planetObject);
         var bossObject = new GameObject("Bosses");
-        var boss = Script<Boss>(bossObject);
+        var planet = Script<PlanetMenu>(planetObject, ("boss", bossObject));
+        var boss = Script<Boss>(bossObject, ("planetMenu", planetObject));
         var pause = Script<PauseMenu>(new GameObject("PauseMenu"), ("PlanetM", planetObject), ("Bosses", bossObject));
         // The trigger zones, a short climb above the camera.
         Script<BgLoop>(Zone("BgLoop", 132f));
@@ -192,12 +192,13 @@ public static class Game
     }
 
     /// <summary>
-    /// Adds the script and fills each of its public object fields with the shared object of that
-    /// field's name, else with a new object named after the field.
+    /// Adds the script, unless another script's field already did, and fills each of its public
+    /// object fields with the shared object of that field's name, else with a new object named
+    /// after the field.
     /// </summary>
     private static T Script<T>(GameObject obj, params (string field, GameObject obj)[] shared) where T : MonoBehaviour
     {
-        var script = obj.AddComponent<T>();
+        var script = obj.GetComponent<T>() ?? obj.AddComponent<T>();
         foreach (var field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
         {
             if (typeof(UnityEngine.Object).IsAssignableFrom(field.FieldType))

@@ -111,6 +111,8 @@ public class Boss : MonoBehaviour {
      public GameObject BossHPG;
 
      public GameObject bossBG;
+
+     public PlanetMenu planetMenu;
     
      
     public	int HP;
@@ -130,6 +132,18 @@ public class Boss : MonoBehaviour {
 	public float  MS = 1f;
 
 	public float timeDamage = 1f;
+
+	/// <summary>
+	/// Below full health the boss regains one HP and one bar step a tick, up to HPN.
+	/// </summary>
+	void Regeneration()
+	{
+		if (HP < HPN)
+		{
+			HP++;
+			size += HpDelit;
+		}
+	}
 	
 	/// <summary>
 	/// PlayerHP mirrors the shared score CameraMove.count. PlayerHPdelit is 1 divided by the score,
@@ -387,14 +401,14 @@ if (CameraMove.count <= 0)
     void Boss7Open () {if (Lvl.LVLINT >= 80  ){Boss6Button.SetActive(true);Boss6ButtonLock.SetActive(false);}}
     void Boss8Open () {if (Lvl.LVLINT >= 90  ){Boss7Button.SetActive(true);Boss7ButtonLock.SetActive(false);}}
     void Boss9Open () {if (Lvl.LVLINT >= 95  ){Boss8Button.SetActive(true);Boss8ButtonLock.SetActive(false);}}
-    void Boss10Open () {if (Lvl.LVLINT >= 39  ){Boss9Button.SetActive(true);Boss9ButtonLock.SetActive(false);}}
+    void Boss10Open () {if (Lvl.LVLINT >= 99  ){Boss9Button.SetActive(true);Boss9ButtonLock.SetActive(false);}}
 	
     public void Fight()
         {
             // attack bosss
             Menu.SetActive(false);
            
-            InvokeRepeating("PlanetMenu.Autopilot",0f,1f);
+            planetMenu.InvokeRepeating("Autopilot",0f,1f);
             
             
             bossBG.SetActive(true);
@@ -452,7 +466,7 @@ if (CameraMove.count <= 0)
         {
             PlayerHPG.SetActive(false);
             BossHPG.SetActive(false);
-            CancelInvoke("PlanetMenu.Autopilot");
+            planetMenu.CancelInvoke("Autopilot");
             CancelInvoke("PlayerDamage");
             Menu.SetActive(true);
              boss1.SetActive(false);

@@ -21,19 +21,19 @@ public class PlanetMenu : MonoBehaviour
 
     public static int APint = 500;
 
-    public static float APvalue;
+    public static float APvalue = 1f;
 
-    public static int LVLNG;
+    public static int LVLNG = 1;
 
-    public static int LVLAM;
+    public static int LVLAM = 1;
 
-    public static int LVLAG;
+    public static int LVLAG = 1;
 
-    public static int LVLAP;
+    public static int LVLAP = 1;
 
-    public static int LVLDX2;
+    public static int LVLDX2 = 1;
 
-    public static int LVLCV;
+    public static int LVLCV = 1;
 
     public Text TLVLNG;
 
@@ -86,6 +86,8 @@ public class PlanetMenu : MonoBehaviour
     public GameObject AGmax;
 
     public GameObject TAGmax;
+
+    public Boss boss;
 
     /// <summary>
     /// Lowercase name, so Unity never calls it; the static initial values apply instead, and DX2 is
@@ -157,8 +159,6 @@ public class PlanetMenu : MonoBehaviour
         TLVLAP.text = string.Empty + LVLAP;
         TLVLDX2.text = string.Empty + LVLDX2;
         TLVLCV.text = string.Empty + LVLCV;
-        // Second pass below uses <=, so at a score exactly equal to a price the button ends up
-        // locked.
         if (CameraMove.count >= NG)
         {
             LockNG.SetActive(false);
@@ -169,7 +169,7 @@ public class PlanetMenu : MonoBehaviour
             LockAM.SetActive(false);
             OpenAM.SetActive(true);
         }
-        if (CameraMove.count >= AG)
+        if (LVLAG < 2 && CameraMove.count >= AG)
         {
             LockAG.SetActive(false);
             OpenAG.SetActive(true);
@@ -190,33 +190,33 @@ public class PlanetMenu : MonoBehaviour
             OpenCV.SetActive(true);
         }
 
-        // Runs after the unlock checks and wins when count equals the price.
-        if (CameraMove.count <= NG)
+        // Locks again below the price.
+        if (CameraMove.count < NG)
         {
             LockNG.SetActive(true);
             OpenNG.SetActive(false);
         }
-        if (CameraMove.count <= AM)
+        if (CameraMove.count < AM)
         {
             LockAM.SetActive(true);
             OpenAM.SetActive(false);
         }
-        if (CameraMove.count <= AG)
+        if (LVLAG < 2 && CameraMove.count < AG)
         {
             LockAG.SetActive(true);
             OpenAG.SetActive(false);
         }
-        if (CameraMove.count <= AP)
+        if (CameraMove.count < AP)
         {
             LockAP.SetActive(true);
             OpenAP.SetActive(false);
         }
-        if (CameraMove.count <= DX2)
+        if (CameraMove.count < DX2)
         {
             LockDX2.SetActive(true);
             OpenDX2.SetActive(false);
         }
-        if (CameraMove.count <= CV)
+        if (CameraMove.count < CV)
         {
             LockCV.SetActive(true);
             OpenCV.SetActive(false);
@@ -251,17 +251,14 @@ public class PlanetMenu : MonoBehaviour
     {
         CameraMove.count -= AG;
         TScoreAG.text = string.Empty + AG;
-        // InvokeRepeating takes a method name on this component, so the dotted name is looked up
-        // on PlanetMenu itself.
-        InvokeRepeating("Boss.Damage", 0f, APvalue);
+        boss.InvokeRepeating("Damage", 0f, APvalue);
         LVLAG++;
         TLVLAG.text = string.Empty + LVLAG;
         AG += 2000;
         // After the first purchase the level is 2, so this upgrade is bought only once and its
-        // buttons are removed.
+        // buttons are removed; Update then leaves them alone.
         if (LVLAG >= 2)
         {
-            // Destroyed objects stay referenced by Update's SetActive calls.
             Destroy(OpenAG);
             Destroy(LockAG);
             AGmax.SetActive(true);
@@ -303,7 +300,7 @@ public class PlanetMenu : MonoBehaviour
     }
 
    /// <summary>
-   /// Adds APint to the score; not invoked anywhere in the shown code.
+   /// Adds APint to the score; Boss invokes it during a fight.
    /// </summary>
    void Autopilot()
     {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -195,6 +196,60 @@ public class GameTests
         Assert.True(Shown("RocketImg"));
         Assert.True(Script<Animator>("animator").bools["BlackHoleRocket"]);
         Assert.True(Script<Animator>("Cam").bools["BlackHoleCam"]);
+    }
+
+    [Fact]
+    public void ThePlanetShopSellsAtItsPriceAndTheAutoShotHitsTheBoss()
+    {
+        Lvl.LVLINT = 20;
+        Play("playB", "Bosses", "HomePlanetOn");
+        var boss = Script<PauseMenu>("PauseMenu").Bosses.GetComponent<Boss>();
+        CameraMove.count = 1000 + 5000 + 1500;
+        Play("wait 0.02", "OpenNG", "OpenDX2", "OpenAG");
+        Assert.Equal(0, CameraMove.count);
+        Assert.Equal((2, 2, 2), (PlanetMenu.LVLNG, PlanetMenu.LVLDX2, PlanetMenu.LVLAG));
+        Assert.Equal((3000, 15000, 3500), (PlanetMenu.NG, PlanetMenu.DX2, PlanetMenu.AG));
+        Assert.Equal(4, Boss.DMG);
+        Assert.True(Shown("AGmax"));
+        Play("wait 3");
+        Assert.InRange(boss.HP, 9990, 9998);
+        Assert.True(Shown("LockAP"));
+        CameraMove.count = 5000;
+        Play("wait 0.02");
+        Assert.True(Shown("OpenAP"));
+        Assert.False(Shown("LockAP"));
+    }
+
+    [Fact]
+    public void ABossFightDrainsTheScoreWhileTheAutopilotPaysAndAWinPaysThePrice()
+    {
+        Lvl.LVLINT = 36;
+        CameraMove.count = 100000;
+        Play("playB", "Bosses", "Boss1Button", "Boss1WIN");
+        var boss = Script<PauseMenu>("PauseMenu").Bosses.GetComponent<Boss>();
+        Assert.True(Shown("boss1"));
+        var moves = new List<int>();
+        for (int i = 0; i < 60; i++)
+        {
+            int count = CameraMove.count;
+            Play("wait 0.02");
+            moves.Add(CameraMove.count - count);
+        }
+        Assert.Contains(-1000, moves);
+        Assert.Contains(1000, moves);
+        Assert.Equal(100000, boss.HP);
+
+        Boss.DMG = 60000;
+        Play("boss1", "wait 1");
+        Assert.InRange(boss.HP, 40001, 40003);
+        Assert.False(Shown("WIN"));
+        Play("boss1");
+        Assert.True(Shown("WIN"));
+        int before = CameraMove.count;
+        Play("WIN");
+        Assert.Equal(before + 10000, CameraMove.count);
+        Assert.False(Shown("boss1"));
+        Assert.False(Script<Button>("Boss1WIN").interactable);
     }
 
     [Fact]
