@@ -80,12 +80,16 @@ public static class Game
     }
 
     /// <summary>
-    /// A new scene shows its first frame, its name and its buttons.
+    /// A new scene shows its first frame, its name, its texts and its buttons.
     /// </summary>
     private static void Loaded()
     {
         Player.Frame();
         Console.WriteLine("== " + SceneManager.current + " ==");
+        foreach (var (key, value) in Screen().Where(e => e.Key.Item2 == " text" && e.Key.Item1.activeSelf && e.Value != ""))
+        {
+            Console.WriteLine(key.Item1.name + key.Item2 + ": " + value);
+        }
         Console.WriteLine("buttons: " + string.Join(" ", Buttons()));
     }
 

@@ -352,12 +352,12 @@ public class CameraMove : MonoBehaviour
 		
 		
         // The static levels outlive a scene reload, so the timers bought earlier are started again
-        // here. Only one repeat per kind is restarted, whatever the level.
-        if(LvlAP > 1)
+        // here, one repeat per purchase.
+        for(int i = 1; i < LvlAP; i++)
 		{
 			InvokeRepeating("AutoPilot", 0f, 1f);
 		}
-        if(LvlSP > 1)
+        for(int i = 1; i < LvlSP; i++)
 		{
 			InvokeRepeating("SecondPilot", 0f, 1f);
 		}
@@ -417,9 +417,6 @@ public class CameraMove : MonoBehaviour
 	
     public void Score()
     {
-		
-		// The save runs before X is added, so the stored value is one tap behind the score shown.
-		XMLManager.SaveData();
 		
 		count += X;
 		score.text = "" + count;
@@ -540,7 +537,7 @@ public class CameraMove : MonoBehaviour
 			HomePlanetLock.SetActive(false);
 			HomePlanetB.SetActive(true);
         }
-
+		XMLManager.SaveData();
     }
 //BUTONI ZA PLANETE	
     private void HyperDrive()

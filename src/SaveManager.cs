@@ -7,14 +7,8 @@ using System;
 [Serializable]
 internal class SaveManager
 {
-    /// <summary>
-    /// Shared by CameraMove.AP and PlanetMenu.AP; the PlanetMenu value is written last.
-    /// </summary>
     public int AP;
 
-    /// <summary>
-    /// Never written or read by the shown save and load code.
-    /// </summary>
     public int APP;
 
     public int APint = 500;
@@ -44,6 +38,8 @@ internal class SaveManager
     public int LvlS;
 
     public int LvlSC;
+
+    public int LvlSP;
 
     public int MJ;
 

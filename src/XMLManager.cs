@@ -14,6 +14,11 @@ public class XMLManager : MonoBehaviour
     {
     }
 
+    void Awake()
+    {
+        Load();
+    }
+
     /// <summary>
     /// Restricts deserialization to SaveManager; any other type named in the file aborts the load.
     /// </summary>
@@ -49,6 +54,7 @@ public class XMLManager : MonoBehaviour
         saveManager.AP = CameraMove.AP;
         saveManager.A = CameraMove.A;
         saveManager.LvlAP = CameraMove.LvlAP;
+        saveManager.LvlSP = CameraMove.LvlSP;
         saveManager.MJ = CameraMove.MJ;
         saveManager.LvlMJ = CameraMove.LvlMJ;
         saveManager.MJUP = CameraMove.MJUP;
@@ -69,9 +75,7 @@ public class XMLManager : MonoBehaviour
         saveManager.NG = PlanetMenu.NG;
         saveManager.AM = PlanetMenu.AM;
         saveManager.AG = PlanetMenu.AG;
-        // Same SaveManager.AP field as CameraMove.AP above; this later write wins, so the
-        // CameraMove value is lost from the save.
-        saveManager.AP = PlanetMenu.AP;
+        saveManager.APP = PlanetMenu.AP;
         saveManager.DX2 = PlanetMenu.DX2;
         saveManager.CV = PlanetMenu.CV;
         saveManager.APint = PlanetMenu.APint;
@@ -119,10 +123,10 @@ public class XMLManager : MonoBehaviour
             CameraMove.LvlH = saveManager.LvlH;
             CameraMove.SC = saveManager.SC;
             CameraMove.LvlSC = saveManager.LvlSC;
-            // Receives the PlanetMenu price saved into AP, not the original CameraMove value.
             CameraMove.AP = saveManager.AP;
             CameraMove.A = saveManager.A;
             CameraMove.LvlAP = saveManager.LvlAP;
+            CameraMove.LvlSP = saveManager.LvlSP;
             CameraMove.MJ = saveManager.MJ;
             CameraMove.LvlMJ = saveManager.LvlMJ;
             CameraMove.MJUP = saveManager.MJUP;
@@ -143,7 +147,7 @@ public class XMLManager : MonoBehaviour
             PlanetMenu.NG = saveManager.NG;
             PlanetMenu.AM = saveManager.AM;
             PlanetMenu.AG = saveManager.AG;
-            PlanetMenu.AP = saveManager.AP;
+            PlanetMenu.AP = saveManager.APP;
             PlanetMenu.DX2 = saveManager.DX2;
             PlanetMenu.CV = saveManager.CV;
             PlanetMenu.APint = saveManager.APint;

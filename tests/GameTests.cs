@@ -20,20 +20,31 @@ public class GameTests
         .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
         .Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToArray();
 
+    private static readonly string data = Path.Combine(Path.GetTempPath(), "space-clicker-tests");
+
+    private static readonly string save = Path.Combine(data, "Space.octo");
+
     public GameTests()
     {
         // A new player: fresh statics and no save.
-        foreach (var (field, value) in fresh)
-        {
-            field.SetValue(null, value);
-        }
-        string data = Path.Combine(Path.GetTempPath(), "space-clicker-tests");
+        Restart();
         if (Directory.Exists(data))
         {
             Directory.Delete(data, true);
         }
         Environment.SetEnvironmentVariable("SPACE_CLICKER_DATA", data);
         Game.Start();
+    }
+
+    /// <summary>
+    /// The statics as a restarted game has them before it loads its save.
+    /// </summary>
+    private static void Restart()
+    {
+        foreach (var (field, value) in fresh)
+        {
+            field.SetValue(null, value);
+        }
     }
 
     private static void Play(params string[] commands)
@@ -100,7 +111,7 @@ public class GameTests
         Assert.Equal(y + 0.14f, camera.position.y, 3);
         Assert.Equal(0.02f, Script<Scrollbar>("EXP").size, 3);
         new XMLManager().Load();
-        Assert.InRange(CameraMove.count, 1, 2);
+        Assert.Equal(2, CameraMove.count);
 
         Lvl.EXPCINT = 99;
         CameraMove.count = 149;
@@ -259,5 +270,55 @@ public class GameTests
         Assert.Equal(0, CameraMove.count);
         Assert.Equal(1, CameraMove.X);
         Assert.Equal(100, CameraMove.S);
+    }
+
+    [Fact]
+    public void TheSaveBringsBackScorePricesLevelsAndIncomeAfterARestart()
+    {
+        Play("playB", "TEST", "AutoPilotB", "SecondPilotB", "SecondPilotB", "HomePlanetOn", "OpenAP", "HomePlanetOff", "tap");
+        var saved = (CameraMove.count, CameraMove.AP, PlanetMenu.AP, CameraMove.LvlSP);
+        Restart();
+        Play("mainmenu");
+        Assert.Equal(saved, (CameraMove.count, CameraMove.AP, PlanetMenu.AP, CameraMove.LvlSP));
+        Play("playB");
+        int count = CameraMove.count;
+        Play("wait 1");
+        Assert.Equal(count + CameraMove.A + 2 * CameraMove.SE, CameraMove.count);
+    }
+
+    [Serializable]
+    private class OtherSave
+    {
+        public int count = 7;
+    }
+
+    [Fact]
+    public void ASaveNamingAnotherTypeIsRefusedAndChangesNothing()
+    {
+        Play("playB", "tap");
+        using (var file = File.Create(save))
+        {
+            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(file, new OtherSave());
+        }
+        var before = fresh.Select(f => f.field.GetValue(null)).ToArray();
+        var output = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        Play("mainmenu");
+        Console.SetOut(output);
+        Assert.Contains("SerializationException", log.ToString());
+        Assert.Equal(before, fresh.Select(f => f.field.GetValue(null)));
+    }
+
+    [Fact]
+    public void ANegativeScoreShowsLoseDeletesTheSaveAndQuits()
+    {
+        Play("playB", "tap");
+        Assert.True(File.Exists(save));
+        CameraMove.count = -1;
+        Play("wait 0.02");
+        Assert.True(Shown("lose"));
+        Assert.False(File.Exists(save));
+        Assert.True(Player.quit);
     }
 }
