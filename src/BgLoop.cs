@@ -14,8 +14,8 @@ public class BgLoop : MonoBehaviour { public GameObject BG;
     }
     /// <summary>
     /// Each trigger entry spawns ten more BG copies stacked upward, YYY apart, starting one step
-    /// above Y. With Y 145.5 and YYY 48 they sit at y 193.5 through 625.5. Y is never changed here,
-    /// so later entries spawn at the same heights.
+    /// above Y. With Y 145.5 and YYY 48 they sit at y 193.5 through 625.5. Y then moves up past
+    /// them, so the next entry stacks ten more above.
     /// </summary>
     private void OnTriggerEnter(Collider other)
     {
@@ -29,6 +29,7 @@ public class BgLoop : MonoBehaviour { public GameObject BG;
         Instantiate(BG, new Vector3(0.09f, Y + YYY * 8, 0), Quaternion.identity);
         Instantiate(BG, new Vector3(0.09f, Y + YYY * 9, 0), Quaternion.identity);
         Instantiate(BG, new Vector3(0.09f, Y + YYY * 10, 0), Quaternion.identity);
+        Y += YYY * 10;
     }
     void Update () {
         YY = Y + YYY; // Изменить переменную

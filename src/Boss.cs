@@ -174,9 +174,8 @@ void Update () {
 
       
         size = size;
-        // HpDelit is recomputed every frame from the current HP, so the bar step grows as the boss
-        // loses HP.
-        HpDelit = HpDelit = 1f/HP;
+        // HpDelit is recomputed every frame from the full HP, so every hit takes the same bar step.
+        HpDelit = HpDelit = 1f/HPN;
 
         b1l = b1l;
 b2l = b2l;
@@ -362,7 +361,7 @@ if (CameraMove.count <= 0)
      }
 
  /// <summary>
- /// Each call shrinks the bar by HpDelit, which is 1/HP. With HP 100000 the step is 0.00001.
+ /// Each call shrinks the bar by HpDelit, which is 1/HPN. With HPN 100000 the step is 0.00001.
  /// </summary>
  void DamageScrolle()
 	 {
@@ -373,13 +372,13 @@ if (CameraMove.count <= 0)
 	 }
 
 	 /// <summary>
-	 /// The texts are written before HP is reduced, so they show the value from before this hit.
+	 /// The texts are written after HP is reduced, so they show the value after this hit.
 	 /// WIN appears once HP reaches 0 or below, and HP can keep falling below 0.
 	 /// </summary>
 	 void Damage () {
+        HP = HP - DMG;
         HpTextN.text = "" + HPN;
         HpText.text = "" + HP;
-        HP = HP - DMG;
 
         if (HP <= 0 )
             {

@@ -720,13 +720,43 @@ public class CameraMove : MonoBehaviour
     public void Load()
 	{
 		// When the file is missing, nothing is loaded and the statics keep their current values.
-		if(File.Exists(Application.persistentDataPath + "/space.octo"))
+		if(File.Exists(Application.persistentDataPath + "/Space.octo"))
 		{
 			BinaryFormatter bf = new BinaryFormatter();
 			bf.Binder = new SaveManagerBinder();
-			FileStream file = File.Open(Application.persistentDataPath + "/space.octo", FileMode.Open);
-			SaveManager save = (SaveManager)bf.Deserialize(file);
-			file.Close();
+			FileStream file = File.Open(Application.persistentDataPath + "/Space.octo", FileMode.Open);
+			SaveManager save;
+			try
+			{
+				save = (SaveManager)bf.Deserialize(file);
+			}
+			finally
+			{
+				file.Close();
+			}
+			X = save.X;
+			count = save.count;
+			S = save.S;
+			LvlS = save.LvlS;
+			H = save.H;
+			LvlH = save.LvlH;
+			SC = save.SC;
+			LvlSC = save.LvlSC;
+			AP = save.AP;
+			A = save.A;
+			LvlAP = save.LvlAP;
+			LvlSP = save.LvlSP;
+			MJ = save.MJ;
+			LvlMJ = save.LvlMJ;
+			MJUP = save.MJUP;
+			SP = save.SP;
+			SE = save.SE;
+			HC = save.HC;
+			LvlHC = save.LvlHC;
+			MP = save.MP;
+			LvlMP = save.LvlMP;
+			SpawnE = save.SpawnE;
+			click = save.click;
 		}
 	}
 	

@@ -73,9 +73,9 @@ public class Enemy : MonoBehaviour
 
 	private void Damage()
 	{
+		HP--;
 		HpTextN.text = string.Empty + HPN;
 		HpText.text = string.Empty + HP;
-		HP--;
 		// On defeat, health becomes the leftover plus HPUP (0 + 100 = 100) and the bar step is
 		// recomputed for it.
 		if (HP <= 0)

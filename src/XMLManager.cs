@@ -30,8 +30,8 @@ public class XMLManager : MonoBehaviour
             {
                 return typeof(SaveManager);
             }
-            // Throws out of Deserialize, so Load stops before touching any static state and the
-            // stream stays open.
+            // Throws out of Deserialize, so Load closes the file and stops before touching any
+            // static state.
             throw new SerializationException("Unexpected type in save file: " + typeName);
         }
     }
@@ -112,9 +112,16 @@ public class XMLManager : MonoBehaviour
             // Binder must be set before Deserialize for the type check to apply.
             binaryFormatter.Binder = new SaveBinder();
             FileStream fileStream = File.Open(Application.persistentDataPath + "/Space.octo", FileMode.Open);
-            // A truncated or corrupt file throws here and leaves the stream unclosed.
-            SaveManager saveManager = (SaveManager)binaryFormatter.Deserialize(fileStream);
-            fileStream.Close();
+            // A truncated or corrupt file throws here, and the stream is closed all the same.
+            SaveManager saveManager;
+            try
+            {
+                saveManager = (SaveManager)binaryFormatter.Deserialize(fileStream);
+            }
+            finally
+            {
+                fileStream.Close();
+            }
             CameraMove.X = saveManager.X;
             CameraMove.count = saveManager.count;
             CameraMove.S = saveManager.S;

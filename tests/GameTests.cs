@@ -203,6 +203,8 @@ public class GameTests
         }
         Assert.Equal(131.4f, camera.position.y, 3);
         Assert.Equal(10, Player.objects.Count(o => o.name == "BG(Clone)"));
+        Play("tap", "tap", "tap");
+        Assert.Equal(20, Player.objects.Where(o => o.name == "BG(Clone)").Select(o => o.transform.position.y).Distinct().Count());
         Assert.False(Shown("RocketB"));
         Assert.True(Shown("RocketImg"));
         Assert.True(Script<Animator>("animator").bools["BlackHoleRocket"]);
@@ -256,6 +258,7 @@ public class GameTests
         Assert.False(Shown("WIN"));
         Play("boss1");
         Assert.True(Shown("WIN"));
+        Assert.Equal(1f / 100000, boss.HpDelit);
         int before = CameraMove.count;
         Play("WIN");
         Assert.Equal(before + 10000, CameraMove.count);
@@ -277,6 +280,9 @@ public class GameTests
     {
         Play("playB", "TEST", "AutoPilotB", "SecondPilotB", "SecondPilotB", "HomePlanetOn", "OpenAP", "HomePlanetOff", "tap");
         var saved = (CameraMove.count, CameraMove.AP, PlanetMenu.AP, CameraMove.LvlSP);
+        Restart();
+        Script<CameraMove>("CameraMove").Load();
+        Assert.Equal((saved.Item1, saved.Item2, saved.Item4), (CameraMove.count, CameraMove.AP, CameraMove.LvlSP));
         Restart();
         Play("mainmenu");
         Assert.Equal(saved, (CameraMove.count, CameraMove.AP, PlanetMenu.AP, CameraMove.LvlSP));
