@@ -175,7 +175,7 @@ void Update () {
       
         size = size;
         // HpDelit is recomputed every frame from the full HP, so every hit takes the same bar step.
-        HpDelit = HpDelit = 1f/HPN;
+        HpDelit = 1f/HPN;
 
         b1l = b1l;
 b2l = b2l;

@@ -10,7 +10,6 @@ public class CameraLoop : MonoBehaviour
        /// </summary>
        private void OnTriggerEnter(Collider other)
     {
-        float i = camera.transform.position.y ;
         camera.transform.position = new Vector3(0.38f,131.4f, -10);
         Debug.Log("dasdasd");
         

@@ -404,7 +404,6 @@ public class CameraMove : MonoBehaviour
 //BUTONI	
     public void cameramove()
     {
-		float y = camera.transform.position.y;
         camera.transform.position += new Vector3(0, 0.07f, 0);
         // Past 10 points each tap lifts the camera 0.14 instead of 0.07.
         if (count > 10)
@@ -542,7 +541,6 @@ public class CameraMove : MonoBehaviour
 //BUTONI ZA PLANETE	
     private void HyperDrive()
     {
-        float y = camera.transform.position.y;
         // Past 10 points the camera rises 2 units per jump instead of 1.
         camera.transform.position += new Vector3(0, 1f, 0);
         if (count > 10)

@@ -38,13 +38,11 @@ public class Enemy : MonoBehaviour
 		bonus = 100;
 		WinPrice += bonus;
 		PriceT.text = string.Empty + WinPrice;
-		int count = CameraMove.count;
-		CameraMove.count = count;
 		HP = 50;
 		HPN = HP;
 		size = 1f;
 		// Fraction of the bar removed per hit, so 50 hits empty it: 1 / 50 = 0.02.
-		HpDelit = 1f / (float)HP;
+		HpDelit = 1f / HP;
 		// Drains CameraMove.count by MynusScore every MS seconds; MS is read only here, so later
 		// changes to it do not alter the rate.
 		InvokeRepeating("MinusScore", 0f, MS);
@@ -54,13 +52,7 @@ public class Enemy : MonoBehaviour
 	{
 		Scroll.size = size;
 		size = size;
-		int hP = HP;
-		HP = hP;
-		int hPN = HPN;
-		HPN = hPN;
 		PriceT.text = string.Empty + WinPrice;
-		int winPrice = WinPrice;
-		WinPrice = winPrice;
 	}
 
 	private void DamageScrolle()
@@ -85,7 +77,7 @@ public class Enemy : MonoBehaviour
 			HpTextN.text = string.Empty + HPN;
 			HpText.text = string.Empty + HP;
 			size = 1f;
-			HpDelit = 1f / (float)HP;
+			HpDelit = 1f / HP;
 			MS -= 0.01f;
 			// Static and shared, so one defeat stops the score drain for every Enemy.
 			MynusScore = 0;

@@ -50,7 +50,7 @@ public class Lvl : MonoBehaviour
 		EXPCINT++;
 		// Exact float compare: EXPCINT must hit EXTOTAL exactly, so EXTOTAL has to stay a whole
 		// number.
-		if ((float)EXPCINT == EXTOTAL)
+		if (EXPCINT == EXTOTAL)
 		{
 			CameraMove.count += 50;
 			LVLINT++;
@@ -80,8 +80,6 @@ public class Lvl : MonoBehaviour
 		EXPN.text = string.Empty + EXPNC;
 		EXPC.text = string.Empty + EXPCINT;
 		EXP.size = size;
-		int lVLINT = LVLINT;
-		LVLINT = lVLINT;
 		LVL.text = string.Empty + LVLINT;
 		if (LVLINT >= 20)
 		{

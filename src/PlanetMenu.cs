@@ -123,36 +123,12 @@ public class PlanetMenu : MonoBehaviour
 
     private void Update()
     {
-        int nG = NG;
-        NG = nG;
-        int aM = AM;
-        AM = aM;
-        int aG = AG;
-        AG = aG;
-        int aP = AP;
-        AP = aP;
-        int dX = DX2;
-        DX2 = dX;
-        int cV = CV;
-        CV = cV;
         TScoreNG.text = string.Empty + NG;
         TScoreAM.text = string.Empty + AM;
         TScoreAG.text = string.Empty + AG;
         TScoreAP.text = string.Empty + AP;
         TScoreDX2.text = string.Empty + DX2;
         TScoreCV.text = string.Empty + CV;
-        int lVLNG = LVLNG;
-        LVLNG = lVLNG;
-        int lVLAM = LVLAM;
-        LVLAM = lVLAM;
-        int lVLAG = LVLAG;
-        LVLAG = lVLAG;
-        int lVLAP = LVLAP;
-        LVLAP = lVLAP;
-        int lVLDX = LVLDX2;
-        LVLDX2 = lVLDX;
-        int lVLCV = LVLCV;
-        LVLCV = lVLCV;
         TLVLNG.text = string.Empty + LVLNG;
         TLVLAM.text = string.Empty + LVLAM;
         TLVLAG.text = string.Empty + LVLAG;

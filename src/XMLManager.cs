@@ -10,10 +10,6 @@ using UnityEngine.UI;
 /// </summary>
 public class XMLManager : MonoBehaviour
 {
-    public XMLManager()
-    {
-    }
-
     void Awake()
     {
         Load();
